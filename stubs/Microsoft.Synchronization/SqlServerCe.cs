@@ -25,13 +25,14 @@ namespace Microsoft.Synchronization.Data.SqlServerCe
             using (SqliteTransaction transaction = connection.BeginTransaction())
             {
                 string[] columns = inserts.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToArray();
+                string columnList = string.Join(", ", columns);
                 string values = string.Join(", ", columns.Select((c, i) => "@p" + i));
-                Execute(connection, "CREATE TABLE IF NOT EXISTS [" + tableName + "] (" + string.Join(", ", columns) + ", PRIMARY KEY (" + columns[0] + "))").ExecuteNonQuery();
+                Execute(connection, "CREATE TABLE IF NOT EXISTS [" + tableName + "] (" + columnList + ", PRIMARY KEY (" + columns[0] + "))").ExecuteNonQuery();
                 int applied = 0;
                 foreach (DataRow row in deletes.Rows)
                     applied += Execute(connection, "DELETE FROM [" + tableName + "] WHERE " + columns[0] + " = @p0", row[0]).ExecuteNonQuery();
                 foreach (DataRow row in inserts.Rows.Cast<DataRow>().Concat(updates.Rows.Cast<DataRow>()))
-                    applied += Execute(connection, "INSERT OR REPLACE INTO [" + tableName + "] (" + string.Join(", ", columns) + ") VALUES (" + values + ")", row.ItemArray).ExecuteNonQuery();
+                    applied += Execute(connection, "INSERT OR REPLACE INTO [" + tableName + "] (" + columnList + ") VALUES (" + values + ")", row.ItemArray).ExecuteNonQuery();
                 Execute(connection, "INSERT OR REPLACE INTO __sync_anchors VALUES (@p0, @p1)", tableName, newAnchor).ExecuteNonQuery();
                 transaction.Commit();
                 return applied;
