@@ -14,7 +14,7 @@ namespace Microsoft.Synchronization.Data.SqlServerCe
         internal object GetLastReceivedAnchor(string tableName)
         {
             using (SqliteConnection connection = Open())
-                return Execute(connection, "SELECT ReceivedAnchor FROM __sync_anchors WHERE TableName = @p0", tableName).ExecuteScalar();
+                return Command(connection, "SELECT ReceivedAnchor FROM __sync_anchors WHERE TableName = @p0", tableName).ExecuteScalar();
         }
 
         // In one transaction: creates the table if it is missing (its key is the first column), deletes the
@@ -27,13 +27,13 @@ namespace Microsoft.Synchronization.Data.SqlServerCe
                 string[] columns = inserts.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToArray();
                 string columnList = string.Join(", ", columns);
                 string values = string.Join(", ", columns.Select((c, i) => "@p" + i));
-                Execute(connection, "CREATE TABLE IF NOT EXISTS [" + tableName + "] (" + columnList + ", PRIMARY KEY (" + columns[0] + "))").ExecuteNonQuery();
+                Command(connection, "CREATE TABLE IF NOT EXISTS [" + tableName + "] (" + columnList + ", PRIMARY KEY (" + columns[0] + "))").ExecuteNonQuery();
                 int applied = 0;
                 foreach (DataRow row in deletes.Rows)
-                    applied += Execute(connection, "DELETE FROM [" + tableName + "] WHERE " + columns[0] + " = @p0", row[0]).ExecuteNonQuery();
+                    applied += Command(connection, "DELETE FROM [" + tableName + "] WHERE " + columns[0] + " = @p0", row[0]).ExecuteNonQuery();
                 foreach (DataRow row in inserts.Rows.Cast<DataRow>().Concat(updates.Rows.Cast<DataRow>()))
-                    applied += Execute(connection, "INSERT OR REPLACE INTO [" + tableName + "] (" + columnList + ") VALUES (" + values + ")", row.ItemArray).ExecuteNonQuery();
-                Execute(connection, "INSERT OR REPLACE INTO __sync_anchors VALUES (@p0, @p1)", tableName, newAnchor).ExecuteNonQuery();
+                    applied += Command(connection, "INSERT OR REPLACE INTO [" + tableName + "] (" + columnList + ") VALUES (" + values + ")", row.ItemArray).ExecuteNonQuery();
+                Command(connection, "INSERT OR REPLACE INTO __sync_anchors VALUES (@p0, @p1)", tableName, newAnchor).ExecuteNonQuery();
                 transaction.Commit();
                 return applied;
             }
@@ -44,11 +44,11 @@ namespace Microsoft.Synchronization.Data.SqlServerCe
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = ConnectionString };
             SqliteConnection connection = new SqliteConnection("Data Source=" + DataDirectory.Resolve((string)builder["Data Source"]));
             connection.Open();
-            Execute(connection, "CREATE TABLE IF NOT EXISTS __sync_anchors (TableName PRIMARY KEY, ReceivedAnchor)").ExecuteNonQuery();
+            Command(connection, "CREATE TABLE IF NOT EXISTS __sync_anchors (TableName PRIMARY KEY, ReceivedAnchor)").ExecuteNonQuery();
             return connection;
         }
 
-        private static SqliteCommand Execute(SqliteConnection connection, string commandText, params object[] values)
+        private static SqliteCommand Command(SqliteConnection connection, string commandText, params object[] values)
         {
             SqliteCommand command = connection.CreateCommand();
             command.CommandText = commandText;
